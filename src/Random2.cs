@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Shows one random child and hides all the others while the linked RandomTrain flag is 1.
+/// </summary>
+public class Random2 : Selector
+{
+    public RandomTrain _gameScript;
+    private bool hasRandomizedThisFrame = false;
+
+    private void Start()
+    {
+    }
+        
+    /// <summary>
+    /// This runs again every frame until EndRandom clears the flag about a second later. The
+    /// visible child can therefore change several times before it settles.
+    /// </summary>
+    private void Update()
+    {
+        if (_gameScript.random == 1)
+        {
+            PerformRandomSelection();
+
+            hasRandomizedThisFrame = true;
+        }
+        if (hasRandomizedThisFrame)
+        {
+            hasRandomizedThisFrame = false;
+        }
+    }
+
+    public override void PerformSelection(List<GameObject> objectsToVisit)
+    {
+        PerformRandomSelection(objectsToVisit);
+    }
+
+    private void PerformRandomSelection(List<GameObject> objectsToVisit = null)
+    {
+        // Every call schedules another reset, so several resets can be queued at once.
+        Invoke("EndRandom", 1.0f);
+        // The upper bound is exclusive, giving an index from 0 to childCount−1. With no children
+        // the loop body never runs.
+        int randomIndex = Random.Range(0, transform.childCount);
+        for (int i = 0; i < transform.childCount; ++i)
+        {
+            GameObject childObject = transform.GetChild(i).gameObject;
+            if (i == randomIndex)
+            {
+                // When a list is given, the pick is only collected and no child's active state is
+                // touched.
+                if (objectsToVisit != null)
+                    objectsToVisit.Add(childObject);
+                else
+                {
+                    childObject.SetActiveRecursively(true);
+                    foreach (Transform tr in transform)
+                    {
+                        if (tr.gameObject != childObject)
+                            tr.gameObject.SetActiveRecursively(false);
+                    }
+                }
+            }
+            else
+            {
+                childObject.SetActiveRecursively(false);
+            }
+        }
+    }
+
+    private void EndRandom()
+    {
+        _gameScript.random = 0;
+    }
+}

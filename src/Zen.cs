@@ -1,0 +1,38 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets the Game speed range to 150–180 inside a "Zen" trigger.
+/// </summary>
+public class Zen : MonoBehaviour
+{
+	private Game gameComponent;
+	Game _gameScript;
+	
+	void Start()
+	{
+		// Needs a scene object named "Game" carrying a Game component.
+		GameObject gameObject = GameObject.Find("Game");
+		_gameScript = gameObject.GetComponent<Game> ();
+	}
+
+	void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.CompareTag("Zen"))
+		{
+			_gameScript.speed.min = 150f;
+			_gameScript.speed.max = 180f;
+		}
+	}
+
+	void OnTriggerStay(Collider other)
+	{
+		if (other.gameObject.CompareTag("Zen"))
+		{
+			if (gameComponent != null)
+			{
+				_gameScript.speed.min = 150f;
+				_gameScript.speed.max = 180f;
+			}
+		}
+	}
+}
