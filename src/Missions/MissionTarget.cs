@@ -1,0 +1,9 @@
+namespace Missions
+{
+    /// <summary>
+    /// What a MissionTemplate counts.
+    /// </summary>
+    public enum MissionTarget
+    {
+    }
+}
