@@ -28,7 +28,7 @@ public class MoreSpeed : MonoBehaviour
 	{
 		if (other.gameObject.CompareTag("MoreSpeed"))
 		{
-			if (gameComponent != null)
+			if (_gameScript != null)
 			{
 				_gameScript.speed.min = 150f;
 				_gameScript.speed.max = 251f;

@@ -26,7 +26,7 @@ public class ReReversal : MonoBehaviour
 	{
 		if (other.gameObject.CompareTag("ReReversal"))
 		{
-			if (gameComponent != null)
+			if (_gameScript != null)
 			{
 				_gameScript.reversal = 0;
 			}

@@ -26,7 +26,7 @@ public class Reversal : MonoBehaviour
 	{
 		if (other.gameObject.CompareTag("Reversal"))
 		{
-			if (gameComponent != null)
+			if (_gameScript != null)
 			{
 				_gameScript.reversal = 1;
 			}

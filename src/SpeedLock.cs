@@ -30,7 +30,7 @@ public class SpeedLock : MonoBehaviour
 	{
 		if (other.gameObject.CompareTag("SpeedLock"))
 		{
-			if (gameComponent != null)
+			if (_gameScript != null)
 			{
 				_gameScript.speed.min = amin;
 				_gameScript.speed.max = bmax;

@@ -28,7 +28,7 @@ public class Zen : MonoBehaviour
 	{
 		if (other.gameObject.CompareTag("Zen"))
 		{
-			if (gameComponent != null)
+			if (_gameScript != null)
 			{
 				_gameScript.speed.min = 150f;
 				_gameScript.speed.max = 180f;
