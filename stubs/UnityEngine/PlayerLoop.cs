@@ -31,6 +31,8 @@ namespace UnityEngine
         /// </summary>
         public static void Frame(float deltaTime)
         {
+            // A coroutine started during this frame takes its next step in the next one.
+            IEnumerator[] running = coroutines.ToArray();
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             Time.realtimeSinceStartup += deltaTime;
@@ -58,7 +60,7 @@ namespace UnityEngine
             foreach (var i in due)
                 Call(i.target, i.method);
 
-            foreach (IEnumerator routine in coroutines.ToArray())
+            foreach (IEnumerator routine in running)
                 if (!routine.MoveNext())
                     coroutines.Remove(routine);
         }
