@@ -14,18 +14,19 @@ public class Random2 : Selector
     }
         
     /// <summary>
-    /// This runs again every frame until EndRandom clears the flag about a second later. The
-    /// visible child can therefore change several times before it settles.
+    /// Picks once when the flag turns 1; EndRandom clears it about a second later, and the next 1
+    /// picks again.
     /// </summary>
     private void Update()
     {
         if (_gameScript.random == 1)
         {
-            PerformRandomSelection();
+            if (!hasRandomizedThisFrame)
+                PerformRandomSelection();
 
             hasRandomizedThisFrame = true;
         }
-        if (hasRandomizedThisFrame)
+        else if (hasRandomizedThisFrame)
         {
             hasRandomizedThisFrame = false;
         }
@@ -38,7 +39,7 @@ public class Random2 : Selector
 
     private void PerformRandomSelection(List<GameObject> objectsToVisit = null)
     {
-        // Every call schedules another reset, so several resets can be queued at once.
+        // Every call schedules a reset.
         Invoke("EndRandom", 1.0f);
         // The upper bound is exclusive, giving an index from 0 to childCount−1. With no children
         // the loop body never runs.
@@ -72,5 +73,6 @@ public class Random2 : Selector
     private void EndRandom()
     {
         _gameScript.random = 0;
+        hasRandomizedThisFrame = false;
     }
 }

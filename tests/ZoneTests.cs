@@ -117,6 +117,10 @@ public class ZoneTests : Scene
         Assert.Equal(1, shown);
         Frames(11);
         Assert.Equal(0, trains._gameScript.random);
+        // A second ride asks again; no reset left over from the first may end it early.
+        sensor.SendMessage("OnTriggerEnter", Zone("RandomTrain"));
+        Frames(5);
+        Assert.Equal(1, trains._gameScript.random);
 
         List<GameObject> visit = new List<GameObject>();
         trains.PerformSelection(visit);
