@@ -49,30 +49,35 @@ public class FileButton : MonoBehaviour
     public void Update()
     {
         game = Game.Instance;
-        game.isInGame.OnChange += delegate(bool isInGame)
-        {
-            if (!isInGame)
-            {
-                // The hidden button only shows outside a run.
-                buttonToHide.gameObject.SetActive(true);
-            }
-            else
-            {
-                buttonToHide.gameObject.SetActive(false);
-            }
-        };
         if (game != null)
         {
             if (!Initialiseret)
             {
+                game.isInGame.OnChange += ShowOutsideRun;
                 track = game.track;
+                Initialiseret = true;
             }
+        }
+    }
+
+    private void ShowOutsideRun(bool isInGame)
+    {
+        if (!isInGame)
+        {
+            // The hidden button only shows outside a run.
+            buttonToHide.gameObject.SetActive(true);
+        }
+        else
+        {
+            buttonToHide.gameObject.SetActive(false);
         }
     }
 
     void OnDestroy()
     {
         buttonC.onClick.RemoveListener(ToggleSecondCheckpointAndBeyond);
+        if (game != null)
+            game.isInGame.OnChange -= ShowOutsideRun;
     }
 
     private void ToggleSecondCheckpointAndBeyond()

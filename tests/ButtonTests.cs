@@ -138,6 +138,10 @@ public class ButtonTests : Scene
         button.onClick.Invoke();
         Assert.Equal("关闭存档", label.text);
         HidesDuringARun(fileButton.buttonToHide);
+
+        fileButton.gameObject.SendMessage("OnDestroy");
+        game.isInGame.Value = true;
+        Assert.True(fileButton.buttonToHide.gameObject.activeSelf);
     }
 
     [Fact]
