@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class JustToEasy : MonoBehaviour
 {
-    private Game gameComponent;
     private Game _gameScript;
 
     void Start()

@@ -6,7 +6,6 @@ using UnityEngine;
 /// </summary>
 public class SpeedLock : MonoBehaviour
 {
-	private Game gameComponent;
 	Game _gameScript;
 	public float amin = 135f;
 	public float bmax = 135f;

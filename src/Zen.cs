@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class Zen : MonoBehaviour
 {
-	private Game gameComponent;
 	Game _gameScript;
 	
 	void Start()
