@@ -7,7 +7,7 @@ using UnityEngine;
 public class Random2 : Selector
 {
     public RandomTrain _gameScript;
-    private bool hasRandomizedThisFrame = false;
+    private bool hasRandomized = false;
 
     private void Start()
     {
@@ -21,14 +21,14 @@ public class Random2 : Selector
     {
         if (_gameScript.random == 1)
         {
-            if (!hasRandomizedThisFrame)
+            if (!hasRandomized)
                 PerformRandomSelection();
 
-            hasRandomizedThisFrame = true;
+            hasRandomized = true;
         }
-        else if (hasRandomizedThisFrame)
+        else if (hasRandomized)
         {
-            hasRandomizedThisFrame = false;
+            hasRandomized = false;
         }
     }
 
@@ -73,6 +73,6 @@ public class Random2 : Selector
     private void EndRandom()
     {
         _gameScript.random = 0;
-        hasRandomizedThisFrame = false;
+        hasRandomized = false;
     }
 }
