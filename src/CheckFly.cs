@@ -23,12 +23,12 @@ public class CheckFly : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         // Read before the tag check, so every trigger contact touches the controller.
-        bool objectToCheck = _characterController.gameObject.activeSelf;
+        bool controllerActive = _characterController.gameObject.activeSelf;
         if (other.gameObject.CompareTag("CheckFly"))
         {
             if (characterComponent != null)
             {
-                if (objectToCheck == true)
+                if (controllerActive == true)
                 {
                     characterComponent.gravity = 100000f; // 直接设置你的重力值
                     characterComponent.z = -370;
@@ -39,12 +39,12 @@ public class CheckFly : MonoBehaviour
     }
     void OnTriggerStay(Collider other)
     {
-        bool objectToCheck = _characterController.gameObject.activeSelf;
+        bool controllerActive = _characterController.gameObject.activeSelf;
         if (other.gameObject.CompareTag("CheckFly"))
         {
             if (characterComponent != null)
             {
-                if (objectToCheck == true)
+                if (controllerActive == true)
                 {
                     characterComponent.gravity = 100000f; // 继续应用高重力
                     characterComponent.z = -370;
