@@ -12,9 +12,8 @@ public class ShopUIOff : MonoBehaviour
         GameObject gameObject = GameObject.Find("_UIDrawCall [GenericAtlas]");
         if (gameObject != null && gameObject.GetComponent<MeshRenderer>() != null)
         {
-            MeshRenderer _collectibleScript = gameObject.GetComponent<MeshRenderer>();
             // 关闭MeshRenderer组件
-            _collectibleScript.enabled = false;
+            gameObject.GetComponent<MeshRenderer>().enabled = false;
         }
     }
 }
