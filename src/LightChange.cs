@@ -35,14 +35,14 @@ public class LightChange : MonoBehaviour
         {
             // Only preset 1 advances colorc; the fixed presets reuse whatever value the cycle
             // left.
-            lightest = (Color)new Color32(159, 51, 51, 1);
+            lightest = new Color32(159, 51, 51, 1);
 
             ChangeLight();
         }
         else if (openlight == 0)
         {
             // Preset 0 blends white with white, so it is plain white for any colorc.
-            lightest = (Color)new Color32(255, 255, 255, 255);
+            lightest = new Color32(255, 255, 255, 255);
             lightcolor = Color.Lerp(Color.white, lightest, colorc);
             RenderSettings.skybox.SetColor("_Tint", lightcolor);
             sunlight.color = lightcolor;
@@ -50,7 +50,7 @@ public class LightChange : MonoBehaviour
         }
         else if (openlight == -1)
         {
-            lightest = (Color)new Color32(158, 0, 255, 255);
+            lightest = new Color32(158, 0, 255, 255);
             lightcolor = Color.Lerp(Color.white, lightest, colorc);
             RenderSettings.skybox.SetColor("_Tint", lightcolor);
             sunlight.color = lightcolor;
@@ -58,7 +58,7 @@ public class LightChange : MonoBehaviour
         }
         else if (openlight == -2)
         {
-            lightest = (Color)new Color32(0, 86, 255, 255);
+            lightest = new Color32(0, 86, 255, 255);
             lightcolor = Color.Lerp(Color.white, lightest, colorc);
             RenderSettings.skybox.SetColor("_Tint", lightcolor);
             sunlight.color = lightcolor;
@@ -66,7 +66,7 @@ public class LightChange : MonoBehaviour
         }
         else if (openlight == -3)
         {
-            lightest = (Color)new Color32(120, 255, 140, 255);
+            lightest = new Color32(120, 255, 140, 255);
             lightcolor = Color.Lerp(Color.white, lightest, colorc);
             RenderSettings.skybox.SetColor("_Tint", lightcolor);
             sunlight.color = lightcolor;
