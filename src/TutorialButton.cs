@@ -68,7 +68,7 @@ public class TutorialButton : MonoBehaviour
 	{
 		game = Game.Instance;
 
-		if (!(game == null) && !Initialiseret)
+		if (game != null && !Initialiseret)
 		{
 			// Shows buttonToHide outside a run and hides it during one.
 			game.isInGame.OnChange += isInGame =>
@@ -81,7 +81,7 @@ public class TutorialButton : MonoBehaviour
 			Initialiseret = true;
 		}
 
-		if (!(game == null))
+		if (game != null)
 		{
 			track = this.game.track;
 		}
