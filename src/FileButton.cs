@@ -20,20 +20,20 @@ public class FileButton : MonoBehaviour
     /// <summary>
     /// Snapshot of the tutorial chunk's checkpoints taken at Start; restoring copies from it.
     /// </summary>
-    private List<TrackChunk.TrackCheckPoint> originalCheckPointsAsCheckPoints;
+    private List<TrackChunk.TrackCheckPoint> originalCheckPoints;
 
     void Start()
     {
         if (tutorialTrackChunk.CheckPoints != null)
         {
-            originalCheckPointsAsCheckPoints = new List<TrackChunk.TrackCheckPoint>(tutorialTrackChunk.CheckPoints.Count);
+            originalCheckPoints = new List<TrackChunk.TrackCheckPoint>(tutorialTrackChunk.CheckPoints.Count);
             foreach (var cp in tutorialTrackChunk.CheckPoints)
             {
                 // The pattern match also skips null entries, so the snapshot can be shorter than
                 // the live list.
                 if (cp is TrackChunk.TrackCheckPoint trackCheckPoint)
                 {
-                    originalCheckPointsAsCheckPoints.Add(trackCheckPoint);
+                    originalCheckPoints.Add(trackCheckPoint);
                 }
             }
         }
@@ -83,11 +83,11 @@ public class FileButton : MonoBehaviour
     private void ToggleSecondCheckpointAndBeyond()
     {
         // Needs at least two checkpoints, otherwise nothing lies beyond the first.
-        if (originalCheckPointsAsCheckPoints != null && originalCheckPointsAsCheckPoints.Count > 1)
+        if (originalCheckPoints != null && originalCheckPoints.Count > 1)
         {
             // Equal counts are taken to mean the full set is live; everything after index 0 is
             // then cut, e.g. 4 checkpoints become 1.
-            if (tutorialTrackChunk.CheckPoints.Count == originalCheckPointsAsCheckPoints.Count)
+            if (tutorialTrackChunk.CheckPoints.Count == originalCheckPoints.Count)
             {
                 tutorialTrackChunk.CheckPoints.RemoveRange(1, tutorialTrackChunk.CheckPoints.Count - 1);
                 Debug.Log("Removed second checkpoint and beyond.");
@@ -95,7 +95,7 @@ public class FileButton : MonoBehaviour
             else
             {
                 // A fresh copy, so a later RemoveRange never shrinks the snapshot.
-                tutorialTrackChunk.CheckPoints = new List<TrackChunk.TrackCheckPoint>(originalCheckPointsAsCheckPoints);
+                tutorialTrackChunk.CheckPoints = new List<TrackChunk.TrackCheckPoint>(originalCheckPoints);
                 Debug.Log("Restored original checkpoints.");
             }
         }
